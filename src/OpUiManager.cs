@@ -56,7 +56,7 @@ public class OpUiManager : MonoBehaviour
     }
     /// <summary>
     /// Only types 1 and 2 fill the card; other values still show it with the previous texts.
-    /// Affection is always shown as 0.
+    /// Affection is the character's saved value (GameManager.GetHGD).
     /// </summary>
     public void showAvatar(int avatarType)
     {
@@ -67,7 +67,7 @@ public class OpUiManager : MonoBehaviour
             avatarAge.text = "年龄：12";
             avatarCharacter.text = "性格：可爱";
             avatarHobby.text = "爱好：吃屎";
-            PopularityHobby.text = "好感度：0";
+            PopularityHobby.text = "好感度：" + GameManager.GetHGD(avatarType);
         }
         else if (avatarType == 2)
         {
@@ -75,7 +75,7 @@ public class OpUiManager : MonoBehaviour
             avatarAge.text = "年龄：20";
             avatarCharacter.text = "性格：高冷";
             avatarHobby.text = "爱好：打人";
-            PopularityHobby.text = "好感度：0";
+            PopularityHobby.text = "好感度：" + GameManager.GetHGD(avatarType);
         }
 
         inScene();

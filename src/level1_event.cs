@@ -8,7 +8,7 @@ public class level1_event : MonoBehaviour {
         transform.GetComponent<scenePanel_common>().valueChange21 += new scenePanel_common.EventHandler(sda3);
         transform.GetComponent<scenePanel_common>().valueChange4 += new scenePanel_common.EventHandler(sda4);
 
-        if (transform.GetComponent<scenePanel_common>().isOver21 && transform.GetComponent<scenePanel_common>().isOver4)
+        if (!transform.GetComponent<scenePanel_common>().isOver21 && transform.GetComponent<scenePanel_common>().isOver4)
         {
             transform.Find("btn_6").gameObject.SetActive(true);
         }
