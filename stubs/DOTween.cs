@@ -80,7 +80,7 @@ namespace DG.Tweening
             return t => target.localRotation = Quaternion.Euler(from.x + Way(from.x, endValue.x) * t, from.y + Way(from.y, endValue.y) * t, from.z + Way(from.z, endValue.z) * t);
         });
 
-        public static T OnKill<T>(this T tween, Action action) where T : Tween
+        public static Tween OnKill(this Tween tween, Action action)
         {
             tween.onKill = action;
             return tween;

@@ -99,4 +99,12 @@ public class ServicesTests : GameTest
         GameManager.GetInstance().clear();
         Assert.Equal(2, PlayerPrefs.GetInt("curPassLevel"));
     }
+
+    [Fact]
+    public void StorePages_Open()
+    {
+        string log = Log(() => { GameManager.GetInstance().goToPJ(); GameManager.GetInstance().moGame(); });
+        Assert.Contains("OpenURL market://details?id=com.example.game", log);
+        Assert.Contains("OpenURL https://play.google.com/store/apps/developer?id=example-developer", log);
+    }
 }
