@@ -237,7 +237,7 @@ public class AvatarContrl : MonoBehaviour
             if (readItemData.getInfo(item.name, avatarType) == 0)
                 return;
             gameSceneManager.instance.useItem(item.name, true);
-            if (GameManager.addHGD(item.name, avatarType) >= 100)
+            if (GameManager.addHGD(item.name, avatarType) >= 100 && GameManager.GetStep(avatarType) != 4)
             {
                 //可以进行表白了
                 GameManager.GetInstance().showTip(6);

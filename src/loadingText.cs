@@ -11,14 +11,15 @@ public class loadingText : MonoBehaviour {
 	}
     /// <summary>
     /// Types five dots over one second, then clears and restarts when the tween is killed, looping
-    /// forever.
+    /// for as long as the Text lives.
     /// </summary>
     void over()
     {
         tt.text = string.Empty;
         tt.DOText(".....",1,true,ScrambleMode.None).OnKill(() =>
         {
-            over();
+            if (tt != null)
+                over();
         });
     }
 	// Update is called once per frame
