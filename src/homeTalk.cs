@@ -30,12 +30,12 @@ public class homeTalk : MonoBehaviour {
     public static string getInfo(int gameID)
     {
         string contury = string.Empty;
-        SystemLanguage nagenaw = Application.systemLanguage;
-        if (nagenaw == SystemLanguage.Chinese || nagenaw == SystemLanguage.ChineseSimplified || nagenaw == SystemLanguage.ChineseTraditional)
+        SystemLanguage language = Application.systemLanguage;
+        if (language == SystemLanguage.Chinese || language == SystemLanguage.ChineseSimplified || language == SystemLanguage.ChineseTraditional)
         {
             contury = "中国";
         }
-        else if (nagenaw == SystemLanguage.Japanese)
+        else if (language == SystemLanguage.Japanese)
         {
             contury = "日本";
         }

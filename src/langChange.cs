@@ -5,29 +5,29 @@ public static class langChange
 
 	public static string text1()
 	{
-		SystemLanguage nagenaw = Application.systemLanguage;
+		SystemLanguage language = Application.systemLanguage;
 		// Plain Chinese is treated as Simplified.
-		if (nagenaw == SystemLanguage.Chinese || nagenaw == SystemLanguage.ChineseSimplified)
+		if (language == SystemLanguage.Chinese || language == SystemLanguage.ChineseSimplified)
 		{
 			return "必须先打通上一关";
 		}
-		else if (nagenaw == SystemLanguage.ChineseTraditional)
+		else if (language == SystemLanguage.ChineseTraditional)
 		{
 			return "必須先打通上一關";
 		}
-		else if (nagenaw == SystemLanguage.German)
+		else if (language == SystemLanguage.German)
 		{
 			return "Wir müssen über die Hürde";
 		}
-		else if (nagenaw == SystemLanguage.Korean)
+		else if (language == SystemLanguage.Korean)
 		{
 			return "우리는 장애물을 통과해야한다";
 		}
-		else if (nagenaw == SystemLanguage.French)
+		else if (language == SystemLanguage.French)
 		{
 			return "Nous devons franchir l'obstacle";
 		}
-		else if (nagenaw == SystemLanguage.Japanese)
+		else if (language == SystemLanguage.Japanese)
 		{
 			return "私たちは、ハードルを乗り越える必要があります";
 		}
@@ -39,28 +39,28 @@ public static class langChange
 
 	public static string text2()
 	{
-		SystemLanguage nagenaw = Application.systemLanguage;
-		if (nagenaw == SystemLanguage.Chinese || nagenaw == SystemLanguage.ChineseSimplified)
+		SystemLanguage language = Application.systemLanguage;
+		if (language == SystemLanguage.Chinese || language == SystemLanguage.ChineseSimplified)
 		{
 			return "提前解锁";
 		}
-		else if (nagenaw == SystemLanguage.ChineseTraditional)
+		else if (language == SystemLanguage.ChineseTraditional)
 		{
 			return "提前解鎖";
 		}
-		else if (nagenaw == SystemLanguage.German)
+		else if (language == SystemLanguage.German)
 		{
 			return "Schalte Voraus";
 		}
-		else if (nagenaw == SystemLanguage.Korean)
+		else if (language == SystemLanguage.Korean)
 		{
 			return "미리 잠금 해제";
 		}
-		else if (nagenaw == SystemLanguage.French)
+		else if (language == SystemLanguage.French)
 		{
 			return "Déverrouillez avance";
 		}
-		else if (nagenaw == SystemLanguage.Japanese)
+		else if (language == SystemLanguage.Japanese)
 		{
 			return "事前のロックを解除";
 		}
@@ -76,36 +76,36 @@ public static class langChange
 	/// <returns>The each tips text.</returns>
 	public static string GetEachTipsText()
 	{
-		SystemLanguage nagenaw = Application.systemLanguage;
-		if (nagenaw == SystemLanguage.Chinese)
+		SystemLanguage language = Application.systemLanguage;
+		if (language == SystemLanguage.Chinese)
 		{
 			return "五个金币可以解锁一页提示";
 		}
-		else if (nagenaw == SystemLanguage.ChineseSimplified)
+		else if (language == SystemLanguage.ChineseSimplified)
 		{
 			return "五个金币可以解锁一页提示";
 		}
-		else if (nagenaw == SystemLanguage.ChineseTraditional)
+		else if (language == SystemLanguage.ChineseTraditional)
 		{
 			return "五個金幣可以解鎖一頁提示";
 		}
-		else if (nagenaw == SystemLanguage.German)
+		else if (language == SystemLanguage.German)
 		{
 			return "Die Freischaltung jeder Seite erfordert 5 Goldmünzen";
 		}
-		else if (nagenaw == SystemLanguage.Korean)
+		else if (language == SystemLanguage.Korean)
 		{
 			return "각 페이지의 잠금을 해제하려면 5 개의 금화가 필요합니다.";
 		}
-		else if (nagenaw == SystemLanguage.French)
+		else if (language == SystemLanguage.French)
 		{
 			return "Débloquer chaque page nécessite 5 pièces d'or";
 		}
-		else if (nagenaw == SystemLanguage.Japanese)
+		else if (language == SystemLanguage.Japanese)
 		{
 			return "各ページのロックを解除するには5個の金貨が必要です";
 		}
-		else if (nagenaw == SystemLanguage.Russian)
+		else if (language == SystemLanguage.Russian)
 		{
 			return "5 золото отпереть один подсказка";
 		}
@@ -121,16 +121,16 @@ public static class langChange
 	/// <returns>The PJT o get coins.</returns>
 	public static string PJToGetCoins()
 	{
-		SystemLanguage nagenaw = Application.systemLanguage;
-		if (nagenaw == SystemLanguage.Chinese)
+		SystemLanguage language = Application.systemLanguage;
+		if (language == SystemLanguage.Chinese)
 		{
 			return "如果您喜欢我们的游戏，可以点击此处去评价";
 		}
-		else if (nagenaw == SystemLanguage.ChineseSimplified)
+		else if (language == SystemLanguage.ChineseSimplified)
 		{
 			return "如果您喜欢我们的游戏，可以点击此处去评价";
 		}
-		else if (nagenaw == SystemLanguage.ChineseTraditional)
+		else if (language == SystemLanguage.ChineseTraditional)
 		{
 			return "如果您喜歡我們的遊戲，可以點擊此處去評價";
 		}
@@ -142,32 +142,32 @@ public static class langChange
 
 	public static string GetFreeGoldPJText()
 	{
-		SystemLanguage nagenaw = Application.systemLanguage;
-		if (nagenaw == SystemLanguage.Chinese || nagenaw == SystemLanguage.ChineseSimplified)
+		SystemLanguage language = Application.systemLanguage;
+		if (language == SystemLanguage.Chinese || language == SystemLanguage.ChineseSimplified)
 		{
 			return "好评送5个金币";
 		}
-		else if (nagenaw == SystemLanguage.ChineseTraditional)
+		else if (language == SystemLanguage.ChineseTraditional)
 		{
 			return "好評送5個金幣";
 		}
-		else if (nagenaw == SystemLanguage.German)
+		else if (language == SystemLanguage.German)
 		{
 			return "Lob senden 5 Goldmünzen";
 		}
-		else if (nagenaw == SystemLanguage.Korean)
+		else if (language == SystemLanguage.Korean)
 		{
 			return "찬양은 5 개 금화를 보내";
 		}
-		else if (nagenaw == SystemLanguage.French)
+		else if (language == SystemLanguage.French)
 		{
 			return "Louange envoyer 5 pièces d'or";
 		}
-		else if (nagenaw == SystemLanguage.Japanese)
+		else if (language == SystemLanguage.Japanese)
 		{
 			return "賛美は5枚の金貨を送信します";
 		}
-		else if (nagenaw == SystemLanguage.Russian)
+		else if (language == SystemLanguage.Russian)
 		{
 			return "Хвала отправить 5 золотых монет";
 		}
@@ -179,12 +179,12 @@ public static class langChange
 
 	public static string GetstoreDetil1()
 	{
-		SystemLanguage nagenaw = Application.systemLanguage;
-		if (nagenaw == SystemLanguage.Chinese || nagenaw == SystemLanguage.ChineseSimplified || nagenaw == SystemLanguage.ChineseTraditional)
+		SystemLanguage language = Application.systemLanguage;
+		if (language == SystemLanguage.Chinese || language == SystemLanguage.ChineseSimplified || language == SystemLanguage.ChineseTraditional)
 		{
 			return "解锁当前关卡提示";
 		}
-		else if (nagenaw == SystemLanguage.Japanese)
+		else if (language == SystemLanguage.Japanese)
 		{
 			return "現在のレベルのヒントのロックを解除";
 		}
@@ -195,12 +195,12 @@ public static class langChange
 	}
 	public static string GetstoreDetil2()
 	{
-		SystemLanguage nagenaw = Application.systemLanguage;
-		if (nagenaw == SystemLanguage.Chinese || nagenaw == SystemLanguage.ChineseSimplified || nagenaw == SystemLanguage.ChineseTraditional)
+		SystemLanguage language = Application.systemLanguage;
+		if (language == SystemLanguage.Chinese || language == SystemLanguage.ChineseSimplified || language == SystemLanguage.ChineseTraditional)
 		{
 			return "解锁所有关卡提示(6关)";
 		}
-		else if (nagenaw == SystemLanguage.Japanese)
+		else if (language == SystemLanguage.Japanese)
 		{
 			return "プロンプトすべてのレベルのロックを解除する（6 total）";
 		}
