@@ -90,31 +90,31 @@ public class homeTalk : MonoBehaviour {
 					{
 						Dictionary<string, string> everyLanguage = new Dictionary<string, string>();
 
-						string str = xn.ChildNodes[0].ChildNodes[0].InnerText;
+						string contury = xn.ChildNodes[0].ChildNodes[0].InnerText;
 						// Rows need at least three cells with content; a shorter row throws here.
-						string contury = xn.ChildNodes[1].ChildNodes[0].InnerText;
+						string gameID = xn.ChildNodes[1].ChildNodes[0].InnerText;
 						string outPut = xn.ChildNodes[2].ChildNodes[0].InnerText;
-						everyLanguage.Add(str, outPut);
+						everyLanguage.Add(contury, outPut);
 						// An empty first cell ends parsing for the whole sheet, not just this row,
 						// so rows below a blank line are never loaded.
-						if (str == string.Empty)
+						if (contury == string.Empty)
 						{
 							return;
 						}
-						if (!langhuageDire.ContainsKey(contury))
+						if (!langhuageDire.ContainsKey(gameID))
 						{
-							langhuageDire.Add(contury, everyLanguage);
+							langhuageDire.Add(gameID, everyLanguage);
 						}
 						else
 						{
-							if (!langhuageDire[contury].ContainsKey(str))
+							if (!langhuageDire[gameID].ContainsKey(contury))
 							{
-								langhuageDire[contury].Add(str, outPut);
+								langhuageDire[gameID].Add(contury, outPut);
 							}
 							else
 							{
 								// Later duplicate rows overwrite earlier text.
-								langhuageDire[contury][str] = outPut;
+								langhuageDire[gameID][contury] = outPut;
 							}
 						}
 					}

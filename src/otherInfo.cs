@@ -98,31 +98,29 @@ public class otherInfo : MonoBehaviour {
                     if (element.ChildNodes[0] != null && element.ChildNodes[0].ChildNodes[0] != null)
                     {
                         Dictionary<string, string> _dic = new Dictionary<string, string>();
-                       // Despite the names, column 0 is the language and column 1 the id, so the
-                       // table is filled id first.
-                       string key = element.ChildNodes[0].ChildNodes[0].InnerText;   
-                       string ty = element.ChildNodes[1].ChildNodes[0].InnerText;
+                       string contury = element.ChildNodes[0].ChildNodes[0].InnerText;   
+                       string gameID = element.ChildNodes[1].ChildNodes[0].InnerText;
 
                        string info = element.ChildNodes[2].ChildNodes[0].InnerText;
 
-                        _dic.Add(key, info);
+                        _dic.Add(contury, info);
                         // An empty language cell stops reading all later rows.
-                        if (key == string.Empty)
+                        if (contury == string.Empty)
                             return;
-                        if (!langhuageDire.ContainsKey(ty))
+                        if (!langhuageDire.ContainsKey(gameID))
                         {
-                            langhuageDire.Add(ty, _dic);
+                            langhuageDire.Add(gameID, _dic);
                         }
                         else
                         {
-                            if (!langhuageDire[ty].ContainsKey(key))
+                            if (!langhuageDire[gameID].ContainsKey(contury))
                             {
-                                langhuageDire[ty].Add(key, info);
+                                langhuageDire[gameID].Add(contury, info);
                             }
                             else
                             {
                                 // A repeated id and language pair keeps the last row's text.
-                                langhuageDire[ty][key] = info;
+                                langhuageDire[gameID][contury] = info;
                             }
                         }
                     }

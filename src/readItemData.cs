@@ -12,14 +12,14 @@ public class readItemData : MonoBehaviour {
     /// <summary>
     /// key 物品名 索引一般从1开始  L1_hongse=红色  0 代表1模特  1代表 2模特
     /// </summary>
-    public static  Dictionary<string, int[]> langhuageDire = new Dictionary<string, int[]>();
+    public static  Dictionary<string, int[]> itemValues = new Dictionary<string, int[]>();
 
     public static  readItemData instance;
     public Text readData;
 
 	void Start () {
         instance = this;
-        if (langhuageDire.Count == 0)
+        if (itemValues.Count == 0)
         {
             newRead();
         }
@@ -30,14 +30,14 @@ public class readItemData : MonoBehaviour {
     /// </summary>
     public static int getInfo(string itemID, int avatarType)
     {
-        if (!langhuageDire.ContainsKey(itemID))
+        if (!itemValues.ContainsKey(itemID))
         {
             return 0;
         }
         if (avatarType == 1)
-            return langhuageDire[itemID][0];
+            return itemValues[itemID][0];
         else
-            return langhuageDire[itemID][1];
+            return itemValues[itemID][1];
     }
 
     void newRead()
@@ -71,18 +71,18 @@ public class readItemData : MonoBehaviour {
                     if (element.ChildNodes[0] != null && element.ChildNodes[0].ChildNodes[0] != null)
                     {
                         string key = element.ChildNodes[0].ChildNodes[0].InnerText;
-                        string index1 = element.ChildNodes[1].ChildNodes[0].InnerText;
-                        string index2 = element.ChildNodes[2].ChildNodes[0].InnerText;
+                        string value1 = element.ChildNodes[1].ChildNodes[0].InnerText;
+                        string value2 = element.ChildNodes[2].ChildNodes[0].InnerText;
 
                         // An empty item name stops reading all later rows.
                         if (key == string.Empty)
                             return;
-                        if (!langhuageDire.ContainsKey(key))
+                        if (!itemValues.ContainsKey(key))
                         {
                             // Both value cells must be integers, or int.Parse throws and loading
                             // stops.
-                            int[] farr = new int[] { int.Parse(index1), int.Parse(index2) };
-                            langhuageDire.Add(key, farr);
+                            int[] farr = new int[] { int.Parse(value1), int.Parse(value2) };
+                            itemValues.Add(key, farr);
                         }
                         else
                         {
