@@ -5,10 +5,10 @@ public class Level2_event : MonoBehaviour {
     // Use this for initialization
     void Awake()
     {
-        transform.GetComponent<scenePanel_common>().valueChange17 += new scenePanel_common.EventHandler(sda16);
+        transform.GetComponent<scenePanel_common>().valueChange17 += new scenePanel_common.EventHandler(onValueChange17);
     }
 
-    void sda16(bool bo)
+    void onValueChange17(bool bo)
     {
         if (bo)
         {
@@ -24,6 +24,6 @@ public class Level2_event : MonoBehaviour {
 
     void Start()
     {
-        sda16(transform.GetComponent<scenePanel_common>().isOver17);
+        onValueChange17(transform.GetComponent<scenePanel_common>().isOver17);
     }
 }

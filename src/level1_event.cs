@@ -5,8 +5,8 @@ public class level1_event : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        transform.GetComponent<scenePanel_common>().valueChange21 += new scenePanel_common.EventHandler(sda3);
-        transform.GetComponent<scenePanel_common>().valueChange4 += new scenePanel_common.EventHandler(sda4);
+        transform.GetComponent<scenePanel_common>().valueChange21 += new scenePanel_common.EventHandler(onValueChange21);
+        transform.GetComponent<scenePanel_common>().valueChange4 += new scenePanel_common.EventHandler(onValueChange4);
 
         if (!transform.GetComponent<scenePanel_common>().isOver21 && transform.GetComponent<scenePanel_common>().isOver4)
         {
@@ -14,7 +14,7 @@ public class level1_event : MonoBehaviour {
         }
     }
 
-    void sda3(bool bo)
+    void onValueChange21(bool bo)
     {
         if (bo)
         {
@@ -29,7 +29,7 @@ public class level1_event : MonoBehaviour {
         }
     }
 
-    void sda4(bool bo)
+    void onValueChange4(bool bo)
     {
         if (bo && !transform.GetComponent<scenePanel_common>().isOver21)
         {
