@@ -15,7 +15,7 @@ public class OpUiManager : MonoBehaviour
     Text avatarAge;
     Text avatarCharacter;
     Text avatarHobby;
-    Text PopularityHobby;
+    Text avatarHGD;
 
     public int showAvatarIndex;
     // Use this for initialization
@@ -27,13 +27,13 @@ public class OpUiManager : MonoBehaviour
         avatarAge       = avatarInfoRoot.Find("Age").GetComponent<Text>();
         avatarCharacter = avatarInfoRoot.Find("character").GetComponent<Text>();
         avatarHobby     = avatarInfoRoot.Find("hobby").GetComponent<Text>();
-        PopularityHobby = avatarInfoRoot.Find("Popularity").GetComponent<Text>();
+        avatarHGD       = avatarInfoRoot.Find("Popularity").GetComponent<Text>();
 
         avatarName.text = string.Empty;
         avatarAge.text = string.Empty;
         avatarCharacter.text = string.Empty;
         avatarHobby.text = string.Empty;
-        PopularityHobby.text = string.Empty;
+        avatarHGD.text = string.Empty;
     }
 
     void initDict()
@@ -67,7 +67,7 @@ public class OpUiManager : MonoBehaviour
             avatarAge.text = "年龄：12";
             avatarCharacter.text = "性格：可爱";
             avatarHobby.text = "爱好：吃屎";
-            PopularityHobby.text = "好感度：" + GameManager.GetHGD(avatarType);
+            avatarHGD.text = "好感度：" + GameManager.GetHGD(avatarType);
         }
         else if (avatarType == 2)
         {
@@ -75,7 +75,7 @@ public class OpUiManager : MonoBehaviour
             avatarAge.text = "年龄：20";
             avatarCharacter.text = "性格：高冷";
             avatarHobby.text = "爱好：打人";
-            PopularityHobby.text = "好感度：" + GameManager.GetHGD(avatarType);
+            avatarHGD.text = "好感度：" + GameManager.GetHGD(avatarType);
         }
 
         inScene();
