@@ -108,8 +108,7 @@ public class AvatarContrl : MonoBehaviour
         }
         else if (hgd >= 100)
         {
-            int _state  = GameManager.GetStep(avatarType);
-            if (_state != 4)
+            if (GameManager.GetStep(avatarType) != 4)
             {
                 state = avatarState.HaveFeelingLove;
                 gaobai_btn.gameObject.SetActive(true);

@@ -143,7 +143,7 @@ public class GameManager : MonoBehaviour
     /// </summary> 
     public static void passLevel()
     {
-        UnlockLevel((cur_level + 1));
+        UnlockLevel(cur_level + 1);
         GameManager.GetInstance().loadLevel(1000);
         if (ad_script.instance == null)
             return;
@@ -417,7 +417,7 @@ public class GameManager : MonoBehaviour
 
     public void showStore()
     {
-        GameObject storePanel = PanelManager.GetInstance().LoadOther("Prefabs/public/storePanel", GameObject.Find("Canvas_ui/Root").transform) as GameObject;
+        PanelManager.GetInstance().LoadOther("Prefabs/public/storePanel", GameObject.Find("Canvas_ui/Root").transform);
     }
 	/// <summary> 购买商品 </summary> 
     public void BuyProduct(string productName)
